@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class CameraShift : MonoBehaviour {
+
+	public GUITexture 	btn_Up, btn_Down;
+	public int 			_speed = 10;
+			
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(Input.GetMouseButton (0)){
+			
+			if(btn_Up.GetScreenRect().Contains(Input.mousePosition)){
+				gameObject.transform.position += new Vector3(0f, 1f, 0f) * Time.deltaTime * (_speed);
+			}
+			
+			if(btn_Down.GetScreenRect().Contains(Input.mousePosition)){
+				gameObject.transform.position -= new Vector3(0f, 1f, 0f) * Time.deltaTime * (_speed);
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FriendsDetails  {
+
+	public string  ID ;
+
+	public string  FirstName ;
+
+	public string  ImageURL ;
+}
