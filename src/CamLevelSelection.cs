@@ -170,7 +170,7 @@ public class CamLevelSelection : MonoBehaviour {
 		}
 	}
 	public void LevelShowUnlock(){
-		
+		mg_levelPop.SetActive(true);
 	}
 	
 	public void RemoveUnlockLevel()

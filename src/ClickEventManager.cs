@@ -110,6 +110,15 @@ public class ClickEventManager : MonoBehaviour {
 			MenuManager._menuMgr.BackToTheme();
 			break;
 			
+		case "Btn_SelectShark":
+			if(MenuManager._sharkNumber == 1 || PlayerPrefs.GetInt(SharkGameEnum._sharkBought[MenuManager._sharkNumber - 2]) == 1)
+			{
+				StaticVariables._sharkSelected = MenuManager._sharkNumber;
+				StaticVariables._loadScene = StaticVariables._goToMenu;
+				Application.LoadLevel("LoadingScene");
+			}
+			break;
+			
 		case "Btn_SharkSelection":
 			StaticVariables._goToMenu = "SharkSelection";
 			StaticVariables._loadScene = "SharkMenuFinal";

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms.GameCenter;
-using UnityEngine.SocialPlatforms;  
 
 public class GameManager : MonoBehaviour
 {

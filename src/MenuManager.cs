@@ -255,6 +255,10 @@ public class MenuManager : MonoBehaviour
 		    PlayerPrefs.GetInt(SharkGameEnum._sharkBought[3]) == 1) {
 			StaticVariables.sv_allSharksUnlocked = true;
 		}
+		if(StaticVariables.sv_showShark % 3 == 0 && !StaticVariables.sv_allSharksUnlocked)
+		{
+			Invoke("ShowSharkPopup", 2f);
+		}
 		Btn_Video.gameObject.SetActive (true);
 	}
 	
@@ -656,13 +660,22 @@ public class MenuManager : MonoBehaviour
 	}
 	public void RateGameNow()
 	{
+		if(!StaticVariables.sv_noRate)
+		{
+			mg_showRateMe.SetActive(true);
+		}
 	}
 	public void RateYes()
 	{
+		mg_showRateMe.SetActive(false);
+		Application.OpenURL("market://details?id="+ImageLoader.mee.gamePackageName);
+		PlayerPrefs.SetString(SharkGameEnum._ratedGame, "true");
 	}
 	
 	public void RateNo()
 	{
+		mg_showRateMe.SetActive(false);
+		StaticVariables.sv_noRate = true;
 	}
 
 	public void CheckShark()
