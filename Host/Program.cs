@@ -101,8 +101,8 @@ public static partial class Host
 		{
 			GUITexture g = go.GetComponent<GUITexture>();
 			if (g != null && g.enabled) Console.WriteLine("  texture " + go.name + (g.color.a < 1 ? " alpha " + g.color.a.ToString("0.0", CultureInfo.InvariantCulture) : ""));
-			if (go.GetComponent<GUIText>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<GUIText>().text);
-			if (go.GetComponent<Text>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<Text>().text);
+			if (go.GetComponent<GUIText>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<GUIText>().text.Replace("\n", "\\n"));
+			if (go.GetComponent<Text>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<Text>().text.Replace("\n", "\\n"));
 		}
 		foreach (string line in PlayerPrefs.Lines()) Console.WriteLine("  pref " + line.Replace('\t', ' '));
 	}

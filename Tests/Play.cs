@@ -1,5 +1,6 @@
 // Runs the host's scenes in this process, from a new start each time, and gives back what they printed.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,9 +11,13 @@ using Xunit;
 
 public static class Play
 {
-	public static string Run(string scene, params string[] steps)
+	public static string Run(string scene, params string[] steps) { return Run(null, scene, steps); }
+
+	// prefs: what the prefs file holds at the start.
+	public static string Run(Action prefs, string scene, params string[] steps)
 	{
 		Reset();
+		prefs?.Invoke();
 		return Then(() => Host.Start(scene), steps);
 	}
 
@@ -35,15 +40,16 @@ public static class Play
 
 	public static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name); }
 
-	// A new start of the program: no objects, no prefs, every static of the game back to its first value.
+	// Every static of the game as it stood before any test ran.
+	static readonly Dictionary<FieldInfo, object> first = typeof(MenuManager).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.ToDictionary(f => f, f => f.GetValue(null));
+
+	// A new start of the program: no objects, no prefs, every static of the game back to its first value (a game singleton made anew).
 	static void Reset()
 	{
 		Engine.Reset();
-		foreach (Type t in typeof(MenuManager).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-		{
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			t.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var f in first)
+			f.Key.SetValue(null, f.Value != null && f.Value.GetType().Assembly == typeof(MenuManager).Assembly ? Activator.CreateInstance(f.Value.GetType()) : f.Value);
 	}
 }

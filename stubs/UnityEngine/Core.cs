@@ -96,6 +96,7 @@ namespace UnityEngine
 		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } }
 		public int childCount { get { return children.Count; } }
 		public Vector3 TransformDirection(Vector3 v) { return rotation * v; }
+		public Transform Find(string name) { return children.FirstOrDefault(c => c.name == name); }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 
