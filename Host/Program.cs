@@ -86,10 +86,12 @@ public static partial class Host
 		Engine.Step(Frame);
 	}
 
+	// The finger follows its target while it moves.
 	public static void Hold(string name, float seconds, Vector3 offset)
 	{
-		Vector3 at = ScreenPoint(Target(name)) + offset;
-		for (int i = 0; i < Math.Max(1, Math.Round(seconds / Frame)); i++) { Input.Press(at); Engine.Step(Frame); }
+		GameObject target = Target(name);
+		for (int i = 0; i < Math.Max(1, Math.Round(seconds / Frame)); i++) { Input.Press(ScreenPoint(target) + offset); Engine.Step(Frame); }
+		Input.mousePosition = ScreenPoint(target) + offset;
 		Input.Release();
 		Engine.Step(Frame);
 	}
