@@ -10,6 +10,7 @@ public static partial class Host
 	static void Build(string scene)
 	{
 		slot = 0;
+		if (AdsManager.myScript == null) Services();
 		switch (scene)
 		{
 			case "SharkMenuFinal": case "SharkMenu": case "SharkSelection": Menu(); break;

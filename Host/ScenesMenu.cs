@@ -2,7 +2,8 @@ using UnityEngine;
 
 public static partial class Host
 {
-	// The services kept across loads: ads, purchases, native dialogs and sharing.
+	// The services the menu creates and keeps across loads: ads, purchases, native dialogs and sharing.
+	// A start in another scene has them too, as the game always has them from the menu.
 	static void Services()
 	{
 		GameObject s = Make("Services");
@@ -26,7 +27,6 @@ public static partial class Host
 
 	static void Menu()
 	{
-		if (AdsManager.myScript == null) Services();
 		Camera cam = MainCamera(0, 2, -10);
 		CameraEffect glide = cam.gameObject.AddComponent<CameraEffect>();
 		glide._initialPosi = Make("InitialPosi", null, 0, 2, -10).transform;

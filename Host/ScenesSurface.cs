@@ -26,7 +26,6 @@ public static partial class Host
 		c.mg_levelPop = Make("mg_levelPop");
 		Button("Btn_noLevels", c.mg_levelPop.transform);
 		c.mscript_Levels = Button("Btn_BuyAll", c.mg_levelPop.transform).gameObject.AddComponent<HideWhenUnlocked>();
-		Make("AdsRelated").AddComponent<BtnAct_AdsRelated>();
 	}
 
 	// Level1 to Level5 and IntroScene: the shark swims along +x where the people stand.

@@ -57,10 +57,12 @@ public class MenuTests
 		Assert.Equal(2, MenuManager._sharkNumber);
 		Assert.True(Play.Find("Lock").GetComponent<GUITexture>().enabled);
 		Assert.Equal("SharkMenuFinal", Application.loadedLevelName);
-		Play.More("tap:Btn_PrevShark", "wait:1.5", "tap:Btn_SelectShark", "wait:0.2");
-		Assert.Equal("LoadingScene", Application.loadedLevelName);
+		string said = Play.More("tap:Btn_PrevShark", "wait:1.5", "tap:Btn_SelectShark", "wait:1");
+		Assert.Contains("scene LoadingScene", said);
+		Assert.Equal("LevelSelection", Application.loadedLevelName);
 		Assert.Equal(1, StaticVariables._sharkSelected);
-		Assert.Equal("LevelSelection", StaticVariables._loadScene);
+		Play.Run("SharkMenuFinal", "wait:1", "tap:Btn_Play", "wait:1", "tap:Btn_UnderWater", "wait:1", "tap:Btn_SelectShark", "wait:1");
+		Assert.Equal("UnderWaterScene", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -20,6 +20,21 @@ public class ServicesTests
 	}
 
 	[Fact]
+	public void ACompletedLevelAsksToRateAndShareUntilDone()
+	{
+		string said = Play.Run("Level1", "wait:0.5", "hold:btn_Right:2", "wait:2");
+		Assert.True(Play.Find("RatePop").activeSelf);
+		said += Play.More("tap:Btn_RateYes", "answer:yes");
+		Assert.False(Play.Find("RatePop").activeSelf);
+		Assert.Contains("open market://details?id=" + ImageLoader.mee.gamePackageName, said);
+		Assert.Equal("true", PlayerPrefs.GetString(SharkGameEnum._ratedGame));
+		Assert.Equal("true", PlayerPrefs.GetString(MyGamePrefs.Is_Shared));
+		said = Play.More("tap:Btn_NextLevel", "wait:0.5", "hold:btn_Right:2", "wait:2");
+		Assert.False(Play.Find("RatePop").activeSelf);
+		Assert.DoesNotContain("dialog:", said);
+	}
+
+	[Fact]
 	public void SharingAddsItsCoinsAndTheFacebookRewardOnlyOnce()
 	{
 		Play.Run("SharkMenuFinal", settings);
