@@ -102,10 +102,12 @@ public static partial class Host
 		foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy).ToList())
 		{
 			GUITexture g = go.GetComponent<GUITexture>();
-			if (g != null && g.enabled) Console.WriteLine("  texture " + go.name + (g.color.a < 1 ? " alpha " + g.color.a.ToString("0.0", CultureInfo.InvariantCulture) : ""));
+			if (g != null && g.enabled) Console.WriteLine("  texture " + go.name + (g.color.a < 1 ? " alpha " + g.color.a.ToString("0.0", CultureInfo.InvariantCulture) : "")
+				+ (g.texture != null && g.pixelInset.height != g.texture.height ? " height " + g.pixelInset.height.ToString("0", CultureInfo.InvariantCulture) : ""));
 			if (go.GetComponent<GUIText>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<GUIText>().text.Replace("\n", "\\n"));
 			if (go.GetComponent<Text>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<Text>().text.Replace("\n", "\\n"));
 		}
+		foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Renderer>()?.enabled == true)) Console.WriteLine("  model " + go.name + " at " + go.transform.position);
 		foreach (string line in PlayerPrefs.Lines()) Console.WriteLine("  pref " + line.Replace('\t', ' '));
 	}
 }
