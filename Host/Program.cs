@@ -81,7 +81,7 @@ public static partial class Host
 	{
 		GameObject go = Target(name);
 		Button button = go.GetComponent<Button>();
-		if (button != null) button.onClick.Invoke();
+		if (button != null) { if (go.activeInHierarchy && button.enabled) button.onClick.Invoke(); }
 		else Hold(name, Frame, Vector3.zero);
 		Engine.Step(Frame);
 	}

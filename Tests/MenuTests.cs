@@ -100,7 +100,7 @@ public class MenuTests
 	{
 		Play.Run("SharkMenuFinal", "wait:1", "tap:Btn_Play", "wait:1", "tap:Btn_Surface", "wait:1", "tap:Btn_Video");
 		Assert.StartsWith("Watch 4 Videos", Play.Find("Text_5Video").GetComponent<UnityEngine.UI.Text>().text);
-		Play.More("tap:Btn_VideoInStore", "tap:Btn_Video", "tap:Btn_Video");
+		Play.More("tap:Btn_Video", "tap:Btn_Video", "tap:Btn_Video");
 		Assert.Equal(0, PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0]));
 		Play.More("tap:Btn_Video");
 		Assert.Equal(1, PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0]));

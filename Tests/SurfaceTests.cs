@@ -17,8 +17,12 @@ public class SurfaceTests
 		Assert.False(Play.Find("mg_levelPop").activeSelf);
 		Play.Then(() => Host.Start("LevelSelection"), "wait:3");
 		Assert.True(Play.Find("mg_levelPop").activeSelf);
+		Play.More("tap:Level_1", "wait:0.5");
+		Assert.Equal("LevelSelection", Application.loadedLevelName);
 		Play.More("tap:Btn_noLevels");
 		Assert.False(Play.Find("mg_levelPop").activeSelf);
+		Play.More("tap:Level_1", "wait:1");
+		Assert.Equal("Level1", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -22,6 +22,7 @@ public class CamLevelSelection : MonoBehaviour {
 		
 		CheckLevels();
 		mg_levelPop.SetActive(false);
+		StaticVariables.popUpEnabled = false;
 		
 		Time.timeScale = 1.0f;
 		_cameraNumber = 1;
@@ -171,12 +172,13 @@ public class CamLevelSelection : MonoBehaviour {
 	}
 	public void LevelShowUnlock(){
 		mg_levelPop.SetActive(true);
+		StaticVariables.popUpEnabled = true;
 	}
 	
 	public void RemoveUnlockLevel()
     {
 		mg_levelPop.SetActive(false);
-		
+		StaticVariables.popUpEnabled = false;
 	}
 	
 	public void CheckLevels(){
