@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static int width = 1280, height = 800;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, LeftArrow, RightArrow, UpArrow, DownArrow }
+	public enum KeyCode { None, Escape }
 
 	// The host presses and releases; a press or release is seen for one frame.
 	public static class Input
