@@ -99,10 +99,11 @@ public static partial class Host
 	public static void Show()
 	{
 		Console.WriteLine("screen " + Application.loadedLevelName);
+		if (Camera.main != null) Console.WriteLine("  camera at " + Camera.main.transform.position + " turned " + Camera.main.transform.eulerAngles);
 		foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy).ToList())
 		{
 			GUITexture g = go.GetComponent<GUITexture>();
-			if (g != null && g.enabled) Console.WriteLine("  texture " + go.name + (g.color.a < 1 ? " alpha " + g.color.a.ToString("0.0", CultureInfo.InvariantCulture) : "")
+			if (g != null && g.enabled) Console.WriteLine("  texture " + go.name + (g.texture != null && g.texture.name != "blank" ? " picture " + g.texture.name : "") + (g.color.a < 1 ? " alpha " + g.color.a.ToString("0.0", CultureInfo.InvariantCulture) : "")
 				+ (g.texture != null && g.pixelInset.height != g.texture.height ? " height " + g.pixelInset.height.ToString("0", CultureInfo.InvariantCulture) : ""));
 			if (go.GetComponent<GUIText>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<GUIText>().text.Replace("\n", "\\n"));
 			if (go.GetComponent<Text>() != null) Console.WriteLine("  text " + go.name + ": " + go.GetComponent<Text>().text.Replace("\n", "\\n"));

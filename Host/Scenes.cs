@@ -34,7 +34,15 @@ public static partial class Host
 		return go;
 	}
 
-	static Texture Blank(int width, int height) { return new Texture { name = "blank", width = width, height = height }; }
+	static Texture Blank(int width, int height, string name = "blank") { return new Texture { name = name, width = width, height = height }; }
+
+	// An animation's frames: blank pictures named NAME1, NAME2, ... so that show tells them apart.
+	static Texture[] Frames(string name, int count, int width, int height)
+	{
+		Texture[] frames = new Texture[count];
+		for (int i = 0; i < count; i++) frames[i] = Blank(width, height, name + (i + 1));
+		return frames;
+	}
 
 	// A GUITexture at a point of the screen (0 to 1), its blank picture centred there.
 	static GUITexture Picture(string name, Transform parent, float x, float y, int width = 80, int height = 50)

@@ -40,7 +40,7 @@ public static partial class Host
 
 		MenuManager m = Make("MenuManager").AddComponent<MenuManager>();
 		m._mainCamera = cam.gameObject;
-		m._menuPage = MenuPage(m, "MenuPage", true, "Btn_Play", "Btn_Store", "Btn_Settings");
+		m._menuPage = MenuPage(m, "MenuPage", false, "Btn_Play", "Btn_Store", "Btn_Settings");
 		m._settingsPage = MenuPage(m, "SettingsPage", false, "Btn_HomeMenu", "Btn_fb", "Btn_fbmsg", "Btn_Twt", "Btn_WhatsApp", "Btn_Promo", "Btn_MoreGames");
 		UIButton("Btn_Rate", m._settingsPage.transform, () => NativePopUp.myScript.Show_Rate1());
 		UIButton("Btn_Share", m._settingsPage.transform, () => NativePopUp.myScript.Show_Share());

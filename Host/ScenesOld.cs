@@ -7,13 +7,13 @@ public static partial class Host
 		Loading l = MainCamera().gameObject.AddComponent<Loading>();
 		l.BG = Picture("BG", null, 0, 0, 1280, 800);
 		l.Loader = Picture("Loader", null, 0.4f, 0.1f, 260, 28);
-		l.LoaderImg = new[] { Blank(260, 28), Blank(260, 28), Blank(260, 28), Blank(260, 28) };
+		l.LoaderImg = Frames("Loader", 4, 260, 28);
 		l.LoaderColor = Color.white;
 		l.TaskText = Label("TaskText", null);
 		l.taskTitle = Label("taskTitle", null);
 		GuiTextureAnimation a = Picture("LoaderAnimation", null, 0.5f, 0.3f, 64, 64).gameObject.AddComponent<GuiTextureAnimation>();
 		a._target = a.gameObject;
-		a._loading = new[] { Blank(64, 64), Blank(64, 64), Blank(64, 64), Blank(64, 64) };
+		a._loading = Frames("LoaderAnimation", 4, 64, 64);
 		a.loopAnim = true;
 	}
 

@@ -8,7 +8,7 @@ public static partial class Host
 		Make("Loading").AddComponent<LoadingScript>()._loadingScreen = Picture("LoadingScreen", null, 0, 0, 1280, 800);
 		GuiTextureAnimation a = Picture("LoadingAnim", null, 0.5f, 0.2f).gameObject.AddComponent<GuiTextureAnimation>();
 		a._target = a.gameObject;
-		a._loading = new[] { Blank(80, 50), Blank(80, 50), Blank(80, 50) };
+		a._loading = Frames("LoadingAnim", 3, 80, 50);
 		a.loopAnim = true;
 	}
 
@@ -61,7 +61,7 @@ public static partial class Host
 		Label("ScoreHUD", null);
 		PauseGame pause = Make("PauseGame").AddComponent<PauseGame>();
 		pause._hud = Make("HealthBarObjs");
-		Picture("HealthBar", pause._hud.transform, 0.2f, 0.95f);
+		GUITexture bar = Picture("HealthBar", pause._hud.transform, 0.04f, 0.7f, 30, 200);
 		Button("Btn_PauseSurface", pause._hud.transform);
 		Button("CameraChange", pause._hud.transform);
 		pause._pausePage = Page("PausePage", false);
@@ -77,20 +77,23 @@ public static partial class Host
 		UIButton("Btn_WatchVideo", pop._popUp.transform, pop.WatchVideo);
 		UIButton("Btn_NoVideo", pop._popUp.transform, pop.NoVideo);
 		GameObject shark = Make("Shark");
+		shark.AddComponent<Renderer>();
 		Sphere<CharacterController>(shark, 1);
 		shark.AddComponent<CharacterMovement>().speed = 5;
 		Controller c = shark.AddComponent<Controller>();
-		c._camOffsets = new[] { new Vector3(0, 4, -12), new Vector3(0, 10, -8), new Vector3(-6, 3, -10) };
+		c._camOffsets = new[] { new Vector3(0, 4, -12), new Vector3(0, 7, -16), new Vector3(-6, 3, -10) };
+		c._healthBar = bar;
 		c._levelFail = Page("LevelFailPage", false).gameObject;
 		foreach (string b in new[] { "Btn_Retry", "Btn_Home", "Btn_SharkSelection" }) Button(b, c._levelFail.transform);
 		for (int i = 0; i < 15; i++) Sphere<Collider>(Make("Person" + i, null, 3 + 2 * i, tag: "People"), 0.5f);
 		BoatMove boat = Make("Boat", Make("BoatFloat", null, -10, 0, 20).transform).AddComponent<BoatMove>();
 		boat._boatFloat = boat.transform.parent.gameObject;
+		boat.gameObject.AddComponent<Renderer>();
 		boat._pointA = Make("PointA", null, 20, 0, 20).transform;
 		boat._pointB = Make("PointB", null, -10, 0, 20).transform;
 		boat._lookAt = Make("LookAt", null, -20, 0, 20).transform;
 		boat._speed = 5;
 		boat._goToPntB = boat._sideWave = true;
-		Make("Blockade", null, 10, 0, 6).AddComponent<BlockadeScript>();
+		Make("Blockade", null, 10, 0, 6).AddComponent<BlockadeScript>().gameObject.AddComponent<Renderer>();
 	}
 }

@@ -104,5 +104,6 @@ public class MenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0]));
 		Play.More("tap:Btn_Video");
 		Assert.Equal(1, PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0]));
+		Assert.False(Play.Find("Btn_buy2").GetComponent<GUITexture>().enabled);
 	}
 }

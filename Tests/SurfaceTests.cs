@@ -52,6 +52,9 @@ public class SurfaceTests
 		Assert.Equal(n * 100, PlayerPrefs.GetInt("LevelScore"));
 		Assert.Equal(2, PlayerPrefs.GetInt("IslandUnlocked"));
 		Assert.Equal(500, PlayerPrefs.GetInt("InGameCash"));
+		Play.More("tap:Btn_SharkSelection", "wait:2");
+		Assert.True(Play.Find("SharkSelectionPage").activeSelf);
+		Assert.False(Play.Find("MenuPage").activeSelf);
 		Play.Run("IntroScene", "hold:btn_Right:2", "wait:2.5");
 		Assert.True(Play.Find("mg_winTxt").activeSelf);
 	}
@@ -98,10 +101,15 @@ public class SurfaceTests
 	[Fact]
 	public void OutOfHealthAVideoGivesHealthAndRefusalFails()
 	{
-		Play.Run("Level1", "wait:51");
+		Play.Run("Level1", "wait:10");
+		GUITexture bar = Play.Find("HealthBar").GetComponent<GUITexture>();
+		Assert.Equal(160, bar.pixelInset.height, 0);
+		Play.More("wait:41");
 		Assert.True(Play.Find("HealthPopUp").activeSelf);
+		Assert.Equal(0, bar.pixelInset.height);
 		Play.More("tap:Btn_WatchVideo");
 		Assert.InRange(Controller.Health, 24, 25);
+		Assert.InRange(bar.pixelInset.height, 48, 50);
 		Assert.False(Play.Find("HealthPopUp").activeSelf);
 		Play.More("wait:13", "tap:Btn_NoVideo");
 		Assert.True(Play.Find("LevelFailPage").activeSelf);
@@ -116,11 +124,18 @@ public class SurfaceTests
 		Assert.True(shark.position.x < -4);
 		Play.More("hold:btn_Jump:0.1");
 		Assert.True(shark.position.y > 0);
-		Play.More("wait:1", "tap:CameraChange");
-		Assert.Equal(2, StaticVariables._selectedCamAngle);
-		Assert.Equal(-8, Camera.main.transform.position.z, 2);
-		Play.More("tap:CameraChange", "tap:CameraChange");
-		Assert.Equal(-12, Camera.main.transform.position.z, 2);
+		Play.More("wait:1");
+		float[] z = { -12, -16, -10 };
+		for (int angle = 1; angle <= 3; angle++)
+		{
+			Assert.Equal(angle, StaticVariables._selectedCamAngle);
+			Assert.Equal(z[angle - 1], Camera.main.transform.position.z, 2);
+			Vector3 onScreen = Camera.main.WorldToScreenPoint(shark.position);
+			Assert.InRange(onScreen.x, 0, Screen.width);
+			Assert.InRange(onScreen.y, 0, Screen.height);
+			Play.More("tap:CameraChange", "wait:0.1");
+		}
+		Assert.Equal(1, StaticVariables._selectedCamAngle);
 	}
 
 	[Fact]

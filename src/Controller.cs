@@ -10,6 +10,8 @@ public class Controller : MonoBehaviour {
 	public float _hungerSpeed = 2f;
 	public int _killScore = 100;
 	public Vector3[] _camOffsets;
+	public GUITexture _healthBar;
+	float _healthBarValue;
 
 	void Awake()
 	{
@@ -22,12 +24,15 @@ public class Controller : MonoBehaviour {
 	void Start()
 	{
 		sb_taskSeen = true;
+		_healthBarValue = _healthBar.pixelInset.height;
 	}
 
 	void Update()
 	{
 		// the level camera follows the shark from the chosen angle.
 		Camera.main.transform.localPosition = transform.position + _camOffsets[StaticVariables._selectedCamAngle - 1];
+		// the HUD's bar shows the shark's health out of 100.
+		_healthBar.pixelInset = new Rect(_healthBar.pixelInset.x, _healthBar.pixelInset.y, _healthBar.pixelInset.width, _healthBarValue * (Health > 0 ? Health : 0) / 100);
 
 		if(GameManager.LevelCompleted || TimeManager.LevelFailed)
 		{

@@ -730,6 +730,7 @@ public class MenuManager : MonoBehaviour
 			_lock.GetComponent<GUITexture>().enabled = false;	
 
 			CheckLockUI();
+			SharkCheck();
 		}
 
 		return PlayerPrefs.GetInt (videosKey, 5) + "";
