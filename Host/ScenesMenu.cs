@@ -32,7 +32,9 @@ public static partial class Host
 		glide._initialPosi = Make("InitialPosi", null, 0, 2, -10).transform;
 		glide._storePosi = Make("StorePosi", null, 8, 2, -10).transform;
 		glide._themePosi = Make("ThemePosi", null, -8, 2, -10).transform;
-		cam.gameObject.AddComponent<CameraMenu>()._endCameraRotation = Make("EndCameraRotation").transform;
+		Transform end = Make("EndCameraRotation").transform;
+		end.eulerAngles = new Vector3(10, 5, 0);
+		cam.gameObject.AddComponent<CameraMenu>()._endCameraRotation = end;
 		iTweenPath path = Make("MenuCamIn").AddComponent<iTweenPath>();
 		path.pathName = "MenuCamIn";
 		path.nodes.AddRange(new[] { new Vector3(0, 12, -30), new Vector3(4, 6, -20), new Vector3(0, 2, -10) });

@@ -14,6 +14,7 @@ public class MenuTests
 		Assert.Contains("text CashText: 1200", screen);
 		Assert.True(Shown("Btn_Play"));
 		Assert.False(Shown("RateMenuPopUp"));
+		Assert.Empty(Play.Find("NotEnoughMoney").GetComponents<iTween>());
 	}
 
 	[Fact]
@@ -46,6 +47,7 @@ public class MenuTests
 		Play.More("tap:Btn_BackMenuTheme", "wait:12");
 		Assert.True(Shown("MenuPage"));
 		Assert.True((Camera.main.transform.position - Play.Find("InitialPosi").transform.position).magnitude < 1);
+		Assert.Equal(new Vector3(10, 5, 0).ToString(), Camera.main.transform.eulerAngles.ToString());
 	}
 
 	[Fact]

@@ -57,6 +57,10 @@ public class SurfaceTests
 		Assert.False(Play.Find("MenuPage").activeSelf);
 		Play.Run("IntroScene", "hold:btn_Right:2", "wait:2.5");
 		Assert.True(Play.Find("mg_winTxt").activeSelf);
+
+		Play.Run(() => { StaticVariables._presentKillTask = 12; StaticVariables._limitInc = 13; }, "Level1", "wait:0.1");
+		Assert.Equal(4, GameManager._prevTask);
+		Assert.InRange(GameManager._gameManagerScript.LevelTarget, 3, 12);
 	}
 
 	[Fact]

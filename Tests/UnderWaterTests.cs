@@ -33,6 +33,8 @@ public class UnderWaterTests
 		Assert.All(Fish(), Assert.False);
 		Play.More("hold:Joystick:1:40,0");
 		Assert.All(Fish(), Assert.True);
+		Play.More("wait:300");
+		Assert.Equal(22, GameManagerUW._gameMgrUW._hungerSpeed);
 	}
 
 	[Fact]
@@ -68,6 +70,13 @@ public class UnderWaterTests
 		Vector3 dead = Shark();
 		Play.More("hold:Joystick:1:40,40");
 		Assert.Equal(dead, Shark());
+
+		Play.Run(Scene, "wait:1");
+		StaticVariables._levelScore = 6000;
+		Play.More("wait:41", "tap:Btn_NoVideo", "wait:2.5");
+		Assert.Equal("2500", Play.Find("CashText").GetComponent<GUIText>().text);
+		Assert.Equal("2500", Play.Find("EndCashText").GetComponent<GUIText>().text);
+		Assert.Equal(2500, PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
 	}
 
 	[Fact]

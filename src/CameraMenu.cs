@@ -11,7 +11,7 @@ public class CameraMenu : MonoBehaviour {
 	}
 	
 	void CameraRotate(){
-		iTween.RotateTo(this.gameObject, iTween.Hash("x", _endCameraRotation.rotation.x,"y", _endCameraRotation.rotation.x, "z", _endCameraRotation.rotation.x,  "time", 10, "easetype", iTween.EaseType.easeOutSine));
+		iTween.RotateTo(this.gameObject, iTween.Hash("x", _endCameraRotation.eulerAngles.x,"y", _endCameraRotation.eulerAngles.y, "z", _endCameraRotation.eulerAngles.z,  "time", 10, "easetype", iTween.EaseType.easeOutSine));
 	}
 	
 	// Update is called once per frame

@@ -113,7 +113,7 @@ public class FishGroupMovement : MonoBehaviour {
 		
 		for(int i = 0; i < _fishes.Count; i ++){
 			
-			_iniPosiVector[i] = new Vector3(_fishes[i].gameObject.transform.localPosition.x, _fishes[i].gameObject.transform.localPosition.y, _fishes[i].gameObject.transform.localPosition.x);
+			_iniPosiVector[i] = new Vector3(_fishes[i].gameObject.transform.localPosition.x, _fishes[i].gameObject.transform.localPosition.y, _fishes[i].gameObject.transform.localPosition.z);
 			_visibleFish[i] = _fishes[i].gameObject.GetComponentInChildren<SkinnedMeshRenderer>();
 		}
 	}

@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
              //Hard code Number for small levels upto 11 and no double zeros  
             if (StaticVariables._presentKillTask >= 12)
             {
-                StaticVariables._presentKillTask = 3;
+                _prevTask = StaticVariables._presentKillTask = 3;
             }
             LevelTarget = UnityEngine.Random.Range(_prevTask++, StaticVariables._limitInc);
             if (StaticVariables._limitInc < 15)

@@ -116,8 +116,9 @@ public class GameManagerUW : MonoBehaviour
         // hunger speed increases after an amount of time.
         if (Time.timeSinceLevelLoad > 1)
         {
-            if ((Time.timeSinceLevelLoad % 300) <= 0.1)
+            if (_hungerCounter < (int)(Time.timeSinceLevelLoad / 300))
             {
+                _hungerCounter++;
                 _hungerSpeed += 2;
             }
         }
@@ -143,7 +144,7 @@ public class GameManagerUW : MonoBehaviour
         {
             _inCashDisplay.text = "2000";
         }
-        else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 5000)
+        else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 8000)
         {
             _inCashDisplay.text = "2500";
         }
@@ -269,7 +270,7 @@ public class GameManagerUW : MonoBehaviour
             _cashDisplay.text = "2000";
             PlayerPrefs.SetInt(SharkGameEnum._inGameCash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash) + 2000);
         }
-        else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 5000)
+        else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 8000)
         {
             _cashDisplay.text = "2500";
             PlayerPrefs.SetInt(SharkGameEnum._inGameCash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash) + 2500);

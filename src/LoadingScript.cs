@@ -29,6 +29,7 @@ public class LoadingScript : MonoBehaviour {
         if (Application.GetStreamProgressForLevel(StaticVariables._levelSelected) == 1)
         {
             StartCoroutine(LoadGame(0.5f));
+            enabled = false;
         }
     }
 

@@ -540,10 +540,8 @@ public class MenuManager : MonoBehaviour
 	
 	void PopUpClose()
 	{
-		iTween.FadeTo(_notEnoughMoney.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutSine
-												   ,"Oncomplete","PopUpClose","OnCompleteTarget",this.gameObject));
-		iTween.FadeTo(_sharkBougt.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutSine
-												   ,"Oncomplete","PopUpClose","OnCompleteTarget",this.gameObject));
+		iTween.FadeTo(_notEnoughMoney.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutSine));
+		iTween.FadeTo(_sharkBougt.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutSine));
 	}
 
 	public void SharkCheck()
