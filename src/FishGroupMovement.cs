@@ -29,8 +29,7 @@ public class FishGroupMovement : MonoBehaviour {
 		
 		_playShark = GameObject.FindGameObjectWithTag("PlayerBody");
 		
-		int num = transform.childCount;
-		_visibleFish = new SkinnedMeshRenderer[num];
+		_visibleFish = new SkinnedMeshRenderer[transform.childCount];
 		
 		SmallFishCount();
 		IniPosi();
@@ -113,7 +112,7 @@ public class FishGroupMovement : MonoBehaviour {
 		
 		for(int i = 0; i < _fishes.Count; i ++){
 			
-			_iniPosiVector[i] = new Vector3(_fishes[i].gameObject.transform.localPosition.x, _fishes[i].gameObject.transform.localPosition.y, _fishes[i].gameObject.transform.localPosition.z);
+			_iniPosiVector[i] = _fishes[i].transform.localPosition;
 			_visibleFish[i] = _fishes[i].gameObject.GetComponentInChildren<SkinnedMeshRenderer>();
 		}
 	}
@@ -136,11 +135,11 @@ public class FishGroupMovement : MonoBehaviour {
 	
 	void GatherBack(){
 		
-		int num = 0;
+		int i = 0;
 			
 		foreach (Transform child in transform) {
-			child.transform.localPosition = Vector3.Lerp(child.transform.localPosition, new Vector3(_iniPosiVector[num].x,_iniPosiVector[num].y,_iniPosiVector[num].z), Time.deltaTime * 2.0f);
-				num += 1;
+			child.transform.localPosition = Vector3.Lerp(child.transform.localPosition, _iniPosiVector[i], Time.deltaTime * 2.0f);
+				i += 1;
 		}
 		Invoke("IniPosi", 2.0f);
 	}
@@ -159,7 +158,6 @@ public class FishGroupMovement : MonoBehaviour {
 	void OnTriggerEnter(Collider sharkAttack){
 		
 		if(sharkAttack.gameObject.tag == "Player" && !_sharkAttack){	
-			iTween.Stop(this.gameObject);
 			iTween.Stop(this.gameObject);
 			RandomDirection();		
 		}

@@ -14,7 +14,7 @@ public class FullScreenGui : MonoBehaviour {
 	}
 
 	private void GuiTextureSizer (GUITexture GUITextureName) {		
-		GUITextureName.pixelInset = new Rect((0),(0),(Screen.width),(Screen.height));
+		GUITextureName.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		
 	}
 }

@@ -61,7 +61,7 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        mg_rateUs = GameObject.FindGameObjectWithTag("RatePop").gameObject;
+        mg_rateUs = GameObject.FindGameObjectWithTag("RatePop");
         mg_rateUs.SetActive(false);
 
 
@@ -184,8 +184,7 @@ public class GameManager : MonoBehaviour
 	}
 	void OnGUI()
 	{
-		string TempTasks=TargetsFinished.ToString()+"/"+LevelTarget.ToString();
-		CounterText.text=TempTasks.ToString();
+		CounterText.text=TargetsFinished+"/"+LevelTarget;
 		
 	}
 	

@@ -17,7 +17,7 @@ public class LevelFail : MonoBehaviour {
 		iTween.MoveTo(Mgames.gameObject,iTween.Hash ("x",0.75f,"y",0.32f,"time",0.1,"delay",0.1,"easetype","spring"));
 		iTween.MoveTo(Home.gameObject,iTween.Hash ("x",0.25f,"y",0.32f,"time",0.1,"delay",0.1,"easetype","spring"));
 		iTween.MoveTo(RetryButton.gameObject,iTween.Hash ("x",0.48f,"y",0.35f,"time",0.1,"delay",0.4,"easetype","spring"));
-        Invoke("LevelFailAd", 0.35f); ;
+        Invoke("LevelFailAd", 0.35f);
 	}
 
     void LevelFailAd() { print(" add in Level Fail"); }
