@@ -16,11 +16,11 @@ public class CameraShift : MonoBehaviour {
 		if(Input.GetMouseButton (0)){
 			
 			if(btn_Up.GetScreenRect().Contains(Input.mousePosition)){
-				gameObject.transform.position += new Vector3(0f, 1f, 0f) * Time.deltaTime * (_speed);
+				gameObject.transform.position += Vector3.up * Time.deltaTime * _speed;
 			}
 			
 			if(btn_Down.GetScreenRect().Contains(Input.mousePosition)){
-				gameObject.transform.position -= new Vector3(0f, 1f, 0f) * Time.deltaTime * (_speed);
+				gameObject.transform.position -= Vector3.up * Time.deltaTime * _speed;
 			}
 		}
 	}

@@ -21,7 +21,7 @@ public class Loading : MonoBehaviour {
 		LoaderIndex=1;
 		InvokeRepeating("UpdateLoader",0,0.4f);
 
-		GuiTextureSizer(BG,1280,800);
+		GuiTextureSizer(BG,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(Loader,260.5f,27.5f);
 		TimeGap=0;
 		TextIndex=0;
