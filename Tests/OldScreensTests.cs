@@ -1,4 +1,4 @@
-// Jobs 22 and 23: the 15-level browser, the pulsing loader, level complete, level failed and the frame animation, through the host's scenes.
+// The 15-level browser, the pulsing loader, level complete, level failed and the frame animation, through the host's scenes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
